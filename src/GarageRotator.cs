@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// Turns the garage display in place about its own Y axis.
+/// </summary>
+public class GarageRotator : MonoBehaviour {
+
+	private Transform owner;
+	private Vector3 rotationDir = Vector3.zero;
+	public float ratationSpeed = 5;
+	float time;
+	public void Start () {
+		owner = this.transform;
+	}
+
+	public void Update () {	
+		autoRotate();
+	}
+
+	private void autoRotate(){
+
+        time = Time.deltaTime;
+		// Scaled by frame time, so the turn is ratationSpeed degrees per second: 5 gives a full
+		// turn in 72 seconds.
+		rotationDir = new Vector3 (0f, time * ratationSpeed, 0f);
+	    owner.Rotate(rotationDir,Space.Self);
+	}
+}
