@@ -49,12 +49,13 @@ public static class Program
 			Engine.Frame();
 		}
 		catch (TargetInvocationException e) { Console.WriteLine("error: " + e.InnerException.Message); }
+		catch (ArgumentException e) { Console.WriteLine(e.Message); }
 		catch (Exception) { Console.WriteLine("can't read: " + line); }
 	}
 
 	static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
 
-	static GameObject Shown(string name) => GameObject.Find(name) ?? throw new ArgumentException();
+	static GameObject Shown(string name) => GameObject.Find(name) ?? throw new ArgumentException("nothing named " + name + " is shown");
 
 	/// A button or a pedal; an active child named lock takes the click, as the UI's raycast would.
 	static void Click(string name, string method)
@@ -73,7 +74,7 @@ public static class Program
 			m.Invoke(c, null);
 			return;
 		}
-		throw new ArgumentException();
+		throw new ArgumentException("no " + method + " on " + name);
 	}
 
 	static void Wait(float seconds)
