@@ -18,7 +18,7 @@ public class GameManager : MonoBehaviour
 
 	public GameObject levelFinish;
 
-	Rigidbody engineRpm;
+	Rigidbody carRigidbody;
 	GameObject car;
 
 	public float deltaX;
@@ -42,7 +42,7 @@ public class GameManager : MonoBehaviour
 		car_index = PlayerPrefs.GetInt("car", 0);
         car = cars[car_index];
         car.SetActive(true);
-        engineRpm = car.GetComponent<Rigidbody>();
+        carRigidbody = car.GetComponent<Rigidbody>();
     }
 
 	void Start (){
@@ -85,7 +85,7 @@ public class GameManager : MonoBehaviour
         // seen one frame after the car stops at the spot.
         if (end_ == true)
         {
-            if (engineRpm.velocity.magnitude < 0.1f && !CollisionDetect.gameOver)
+            if (carRigidbody.velocity.magnitude < 0.1f && !CollisionDetect.gameOver)
             {
                 Reset();
                 levelFinish.SetActive(true);
@@ -120,7 +120,7 @@ public class GameManager : MonoBehaviour
         {
             // Stricter than the 0.1 used in LevelFinish, so the car has to be nearly still before
             // it counts as parked.
-            if (engineRpm.velocity.magnitude < 0.05f)
+            if (carRigidbody.velocity.magnitude < 0.05f)
             {
                 end_ = true;
                 Destroy(finish);

@@ -38,11 +38,11 @@ public class LevelsButton : MonoBehaviour
         levelName = gameObject.name;
         // The name must parse as an integer or this throws. Button "5" gives index 4; values
         // outside 1..32 set no flag.
-        int kkk = int.Parse(levelName) - 1;
+        int levelIndex = int.Parse(levelName) - 1;
 
         for (int i = 0; i < level.Length; i++)
         {
-            if (kkk == i)
+            if (levelIndex == i)
             {
 
                 level[i] = true;
