@@ -8,7 +8,6 @@ public class GarageRotator : MonoBehaviour {
 	private Transform owner;
 	private Vector3 rotationDir = Vector3.zero;
 	public float ratationSpeed = 5;
-	float time;
 	public void Start () {
 		owner = this.transform;
 	}
@@ -19,10 +18,9 @@ public class GarageRotator : MonoBehaviour {
 
 	private void autoRotate(){
 
-        time = Time.deltaTime;
 		// Scaled by frame time, so the turn is ratationSpeed degrees per second: 5 gives a full
 		// turn in 72 seconds.
-		rotationDir = new Vector3 (0f, time * ratationSpeed, 0f);
+		rotationDir = new Vector3 (0f, Time.deltaTime * ratationSpeed, 0f);
 	    owner.Rotate(rotationDir,Space.Self);
 	}
 }
