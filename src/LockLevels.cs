@@ -9,12 +9,12 @@ public class LockLevels : MonoBehaviour
 {
     string levelName;
     string lvl;
-    int i;
+    int previousLevel;
     void Start()
     {
         levelName = transform.parent.name;
-        i = int.Parse(levelName) - 1;
-        lvl = "l_" + i;
+        previousLevel = int.Parse(levelName) - 1;
+        lvl = "l_" + previousLevel;
         if (PlayerPrefs.GetInt(lvl, 0) != 0)
         {
             Destroy(gameObject);
